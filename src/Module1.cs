@@ -236,9 +236,8 @@ internal partial class Module1
                 }
             case QMetaObject.Call.WriteProperty:
                 {
-                    // The value is read through the args array itself, not through args[0] as the
-                    // read path does, so the two branches dereference differently.
-                    long newMax = *(long*)args;
+                    // The new value is read through args[0], as the read path does.
+                    int newMax = *(int*)*args;
                     if (id == 0)
                     {
                         dti((FixedAspectRatioImageLabel*)obj, newMax);
@@ -410,7 +409,7 @@ internal partial class Module1
 
     internal static unsafe void ReadButtonSetFromStream(QtPrivate.QMetaTypeInterface* metaType, QDataStream* ds, void* value)
     {
-        ReadStandardButtonFromStream(ds, (Block4j*)value);
+        ReadStandardButtonFromStream(ds, (QMessageBox.StandardButton*)value);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

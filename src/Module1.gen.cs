@@ -488,7 +488,7 @@ internal unsafe partial class Module1
         ulong _Data = (ulong)(*(long*)_Obj);
         // Returns false only for a nonzero pointer whose IsReferenceReleased check is false. A
         // null pointer counts as unused, so FreeIfNotNull skips both dhz and free.
-        if (_Data != 0ul && !IsReferenceReleased((dp*)_Data))
+        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
         {
             return false;
         }
@@ -504,7 +504,7 @@ internal unsafe partial class Module1
     internal static unsafe bool IsNullOrUnusedFk(Block24j* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((dp*)_Data))
+        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
         {
             return false;
         }
@@ -704,7 +704,7 @@ internal unsafe partial class Module1
     internal static unsafe bool IsNullOrUnusedVw(Block24g* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((dp*)_Data))
+        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
         {
             return false;
         }
@@ -935,7 +935,7 @@ internal unsafe partial class Module1
     internal static unsafe bool IsNullOrUnusedXz(Block24h* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((dp*)_Data))
+        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
         {
             return false;
         }

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+// Tests share the console and the module's statics, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+internal static unsafe class T
+{
+    internal static T0* New<T0>() where T0 : unmanaged => (T0*)NativeMemory.AllocZeroed((nuint)Math.Max(sizeof(T0), 1));
+
+    internal static string Output(Action action)
+    {
+        var writer = new StringWriter();
+        TextWriter old = Console.Out;
+        Console.SetOut(writer);
+        try { action(); } finally { Console.SetOut(old); }
+        return writer.ToString();
+    }
+}
