@@ -13,7 +13,7 @@ unsafe
 
     QString archive = Module1.MakeQString(args.Length > 0 ? args[0] : "mods/example.omod");
     Module1.OnInstallerInstall((MOBase.IPluginInstaller*)installer, &archive, false, null);
-    Module1.OnInstallerFinished((MOBase.IPluginInstaller*)installer, MOBase.IPluginInstaller.EInstallResult.RESULT_SUCCESS, null);
+    Module1.OnInstallerFinished((MOBase.IPluginInstaller*)installer, default, null);
     nt guard;
     Module1.ClearBsaArchives(&guard);
 
@@ -22,10 +22,11 @@ unsafe
     QMessageBox.StandardButton* answerOut = &answer;
     QWidget* parent = null;
     QString title = Module1.MakeQString("Install"), text = Module1.MakeQString("Overwrite existing files?");
-    Block4j buttons = new Block4j { _Flags = (int)(QMessageBox.StandardButton.Yes | QMessageBox.StandardButton.No) };
+    // Yes | No, and no default button: the box answers Yes (0x4000).
+    Block4j buttons = new Block4j { _Flags = 0x4000 | 0x10000 };
     void** boxArgs = stackalloc void*[] { null, &answerOut, &parent, &title, &text, &buttons, &defaultButton };
     Module1.InvokeMessageBoxMetacall(&messageBox, QMetaObject.Call.InvokeMetaMethod, 3, boxArgs);
-    Console.WriteLine(answer);
+    Console.WriteLine($"0x{(int)answer:x}");
 
     ScriptFunctionsHelper scriptFunctions = default;
     QString path = Module1.MakeQString("Data/textures"), caption = Module1.MakeQString("Select a folder");

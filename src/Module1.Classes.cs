@@ -7,30 +7,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void bwp(QObject* _Obj, QMetaObject.Call _Call, int _Id, void** _A)
     {
-        MessageBoxHelper* helper = (MessageBoxHelper*)_Obj;
         if (_Call == QMetaObject.Call.RegisterMethodArgumentMetaType)
         {
             *(int*)_A[0] = 0;
             return;
         }
-        QMessageBox.StandardButton* standardButtonOut = *(QMessageBox.StandardButton**)_A[1];
-        QWidget* parent = *(QWidget**)_A[2];
-        Block4j buttons = *(Block4j*)_A[5];
-        QMessageBox.StandardButton defaultButton = *(QMessageBox.StandardButton*)_A[6];
-        switch (_Id)
+        delegate*<MessageBoxHelper*, QMessageBox.StandardButton*, QWidget*, QString*, QString*, Block4j, QMessageBox.StandardButton, void> show = _Id switch
         {
-            case 0:
-                ShowMessageBox(helper, standardButtonOut, parent, (QString*)_A[3], (QString*)_A[4], buttons, defaultButton);
-                break;
-            case 1:
-                ShowInformationMessageBox(helper, standardButtonOut, parent, (QString*)_A[3], (QString*)_A[4], buttons, defaultButton);
-                break;
-            case 2:
-                ShowWarningMessageBox(helper, standardButtonOut, parent, (QString*)_A[3], (QString*)_A[4], buttons, defaultButton);
-                break;
-            case 3:
-                ShowQuestionMessageBox(helper, standardButtonOut, parent, (QString*)_A[3], (QString*)_A[4], buttons, defaultButton);
-                break;
+            0 => &ShowMessageBox,
+            1 => &ShowInformationMessageBox,
+            2 => &ShowWarningMessageBox,
+            3 => &ShowQuestionMessageBox,
+            _ => null,
+        };
+        if (show != null)
+        {
+            show((MessageBoxHelper*)_Obj, *(QMessageBox.StandardButton**)_A[1], *(QWidget**)_A[2], (QString*)_A[3], (QString*)_A[4], *(Block4j*)_A[5], *(QMessageBox.StandardButton*)_A[6]);
         }
     }
 

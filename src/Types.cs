@@ -1,8 +1,8 @@
 // The plug-in's own types, laid out as the native objects that the module's functions reach
 // through pointers. A cast between two of them stands for a C++ base class.
-internal struct MessageBoxHelper { internal QObject _Base; }
-internal struct ScriptFunctionsHelper { internal QObject _Base; internal QString _Answer; }
-internal struct InstallerOMOD { internal QObject _Base; internal std.fn _Wrapper; }
+internal struct MessageBoxHelper { }
+internal struct ScriptFunctionsHelper { internal QString _Answer; }
+internal struct InstallerOMOD { internal std.fn _Wrapper; }
 internal struct OMODFrameworkWrapper { }
 internal struct CodeProgressHelper { internal int _Percentage; }
 internal struct CheckBoxWordWrap { internal QAbstractButton _Base; }

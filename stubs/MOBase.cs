@@ -4,12 +4,12 @@ namespace MOBase
 {
     internal struct IPlugin { }
     internal struct IModInterface { }
-    internal struct IPluginInstaller { internal enum EInstallResult { RESULT_SUCCESS, RESULT_FAILED, RESULT_CANCELED, RESULT_MANUALREQUESTED, RESULT_NOTATTEMPTED } }
+    internal struct IPluginInstaller { internal enum EInstallResult { } }
 }
 
 namespace MOBase.log
 {
-    internal enum Levels { Debug, Info, Warning, Error }
+    internal enum Levels { Debug, Warning, Error }
     internal sealed class Logger { }
 }
 

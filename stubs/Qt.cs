@@ -18,12 +18,9 @@ internal struct QPixmap { internal int _Width; internal int _Height; }
 internal struct QResizeEvent { internal QSize _Size; internal QSize _OldSize; }
 internal struct QMouseEvent { }
 internal struct QTemporaryFile { }
-internal struct QImageReader { internal enum ImageReaderError { UnknownError, FileNotFoundError, DeviceError, UnsupportedFormatError, InvalidDataError } }
-internal struct QMetaObject { internal enum Call { InvokeMetaMethod, ReadProperty, WriteProperty, ResetProperty, CreateInstance, IndexOfMethod, RegisterPropertyMetaType, RegisterMethodArgumentMetaType, BindableProperty, CustomCall, ConstructInPlace } }
-internal struct QMessageBox
-{
-    internal enum StandardButton { NoButton = 0, Ok = 0x400, Save = 0x800, Open = 0x2000, Yes = 0x4000, No = 0x10000, Abort = 0x40000, Retry = 0x80000, Ignore = 0x100000, Close = 0x200000, Cancel = 0x400000 }
-}
+internal struct QImageReader { internal enum ImageReaderError { } }
+internal struct QMetaObject { internal enum Call { InvokeMetaMethod, ReadProperty, WriteProperty, ResetProperty, RegisterPropertyMetaType, RegisterMethodArgumentMetaType, BindableProperty } }
+internal struct QMessageBox { internal enum StandardButton { } }
 
 namespace QtPrivate
 {

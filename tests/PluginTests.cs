@@ -15,7 +15,7 @@ public unsafe class PluginTests
         Assert.True(Module1.AlwaysTruePlugin((MOBase.IPlugin*)installer));
         QString archive = Module1.MakeQString("a.omod");
         Module1.OnInstallerInstall((MOBase.IPluginInstaller*)installer, &archive, false, null);
-        Module1.OnInstallerFinished((MOBase.IPluginInstaller*)installer, MOBase.IPluginInstaller.EInstallResult.RESULT_SUCCESS, null);
+        Module1.OnInstallerFinished((MOBase.IPluginInstaller*)installer, default, null);
         Assert.Equal(4, Module1.ForwardInstallerOmodMetacall(installer, QMetaObject.Call.InvokeMetaMethod, 4, null));
         OMODFramework.Framework.BSAs.Add("Oblivion - Meshes.bsa");
         Module1.ClearBsaArchives(null);
@@ -24,7 +24,7 @@ public unsafe class PluginTests
         Assert.True(installer->_Wrapper._Ptr == null);
     }
 
-    static string Box(int id, int buttons, QMessageBox.StandardButton defaultButton, out QMessageBox.StandardButton answer, out int result)
+    static string Box(int id, int buttons, int defaultButton, out int answer, out int result)
     {
         MessageBoxHelper* helper = T.New<MessageBoxHelper>();
         QMessageBox.StandardButton chosen = (QMessageBox.StandardButton)(-1);
@@ -35,7 +35,7 @@ public unsafe class PluginTests
         void** args = stackalloc void*[] { null, &chosenOut, &parent, &title, &text, &set, &defaultButton };
         int shifted = 0;
         string output = T.Output(() => shifted = Module1.InvokeMessageBoxMetacall(helper, QMetaObject.Call.InvokeMetaMethod, id, args));
-        answer = chosen;
+        answer = (int)chosen;
         result = shifted;
         return output;
     }
@@ -43,19 +43,19 @@ public unsafe class PluginTests
     [Fact]
     public void MessageBoxesAnswerTheirDefaultButton()
     {
-        Assert.Equal("critical: Title: Text\n", Box(0, 0x400, QMessageBox.StandardButton.Cancel, out var answer, out int shifted));
-        Assert.Equal(QMessageBox.StandardButton.Cancel, answer);
+        Assert.Equal("critical: Title: Text\n", Box(0, 0x400, 0x400000, out int answer, out int shifted));
+        Assert.Equal(0x400000, answer);
         Assert.Equal(-16, shifted);
-        Assert.StartsWith("information:", Box(1, 0x400, QMessageBox.StandardButton.Ok, out answer, out _));
-        Assert.StartsWith("warning:", Box(2, 0x400, QMessageBox.StandardButton.Ok, out answer, out _));
+        Assert.StartsWith("information:", Box(1, 0x400, 0x400, out answer, out _));
+        Assert.StartsWith("warning:", Box(2, 0x400, 0x400, out answer, out _));
         Assert.StartsWith("question:", Box(3, 0x14000, 0, out answer, out _));
-        Assert.Equal(QMessageBox.StandardButton.Yes, answer);
+        Assert.Equal(0x4000, answer);
         Box(3, 0, 0, out answer, out _);
-        Assert.Equal(QMessageBox.StandardButton.NoButton, answer);
+        Assert.Equal(0, answer);
 
         Assert.Equal("", Box(18, 0x400, 0, out answer, out shifted));
         Assert.Equal(2, shifted);
-        Assert.Equal((QMessageBox.StandardButton)(-1), answer);
+        Assert.Equal(-1, answer);
 
         MessageBoxHelper* helper = T.New<MessageBoxHelper>();
         int called = 0;

@@ -57,7 +57,7 @@ public unsafe class ValueTests
         QString empty = default, read = Module1.MakeQString("old");
         byte two = 2;
         bool flag = false;
-        int button = (int)QMessageBox.StandardButton.Yes, set = 0;
+        int button = 0x4000, set = 0;
         QPixmap pixmap = new QPixmap { _Width = 640, _Height = 480 }, pixmapRead;
         Module1.WriteQString(null, &ds, &empty);
         Module1.WriteBool(null, &ds, &two);
