@@ -1,5 +1,7 @@
 // Stand-in for the host's plug-in library: the plug-in interfaces that the module's functions
 // take and the shared logger, which writes each message as one line on standard output.
+using System.Text;
+
 namespace MOBase
 {
     internal struct IPlugin { }
@@ -23,15 +25,15 @@ internal unsafe partial class Module1
     internal static void Log(MOBase.log.Levels _Level, void* _Format, params string[] _Args)
     {
         string[] _Parts = new string((sbyte*)_Format).Split("{}");
-        var _Message = new System.Text.StringBuilder(_Parts[0]);
+        var _Message = new StringBuilder(_Parts[0]);
         for (int _Index = 1; _Index < _Parts.Length; _Index++)
         {
             _Message.Append(_Index <= _Args.Length ? _Args[_Index - 1] : "{}").Append(_Parts[_Index]);
         }
-        System.Console.WriteLine($"{_Level.ToString().ToLowerInvariant()}: {_Message}");
+        Console.WriteLine($"{_Level.ToString().ToLowerInvariant()}: {_Message}");
     }
 
-    internal static string Text(std.cg* _Str) => new string(_Str->_Ptr, 0, (int)_Str->_Size, System.Text.Encoding.UTF8);
+    internal static string Text(std.cg* _Str) => new string(_Str->_Ptr, 0, (int)_Str->_Size, Encoding.UTF8);
     internal static string Text(QSize* _Size) => $"{_Size->_Width}x{_Size->_Height}";
 
     internal static void cos(MOBase.log.Logger _Obj, MOBase.log.Levels _Level, d.bp* _Format, QString* _Text) => Log(_Level, _Format, Text(_Text));

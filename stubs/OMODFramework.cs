@@ -3,7 +3,7 @@ namespace OMODFramework
 {
     internal static class Framework
     {
-        internal static readonly System.Collections.Generic.List<string> BSAs = new();
+        internal static readonly List<string> BSAs = new();
 
         internal static void ClearBSAs() => BSAs.Clear();
     }

@@ -1,7 +1,9 @@
 // Stand-in for Qt: implicitly shared QString and QByteArray, QDataStream over an in-memory
 // buffer, QDebug, QObject with a connection table and its widgets, QMessageBox and QFileDialog
-// without windows (each prints one line), meta types and signal slot objects.
+// without windows (each prints one line), meta types, signal slot objects and shared map data.
+using System.Buffers.Binary;
 using System.Runtime.InteropServices;
+using System.Text;
 
 // A QString, QByteArray or QList value: {d, ptr, size}; d points at {int ref; int flags; long alloc}.
 internal unsafe struct QString { internal long _D; internal char* _Ptr; internal long _Size; }
@@ -15,7 +17,7 @@ internal struct QLabel { internal QWidget _Base; }
 internal struct QDialog { internal QWidget _Base; }
 internal struct QSize { internal int _Width; internal int _Height; }
 internal struct QPixmap { internal int _Width; internal int _Height; }
-internal struct QResizeEvent { internal QSize _Size; internal QSize _OldSize; }
+internal struct QResizeEvent { internal QSize _Size; }
 internal struct QMouseEvent { }
 internal struct QTemporaryFile { }
 internal struct QImageReader { internal enum ImageReaderError { } }
@@ -51,11 +53,11 @@ internal unsafe partial class Module1
     {
         QString _Str = new QString { _D = NewData(_Text.Length, 2), _Size = _Text.Length };
         _Str._Ptr = (char*)(_Str._D + 16);
-        _Text.CopyTo(new System.Span<char>(_Str._Ptr, _Text.Length));
+        _Text.CopyTo(new Span<char>(_Str._Ptr, _Text.Length));
         return _Str;
     }
 
-    internal static System.ReadOnlySpan<char> Chars(QString* _Str) => new System.ReadOnlySpan<char>(_Str->_Ptr, (int)_Str->_Size);
+    internal static ReadOnlySpan<char> Chars(QString* _Str) => new ReadOnlySpan<char>(_Str->_Ptr, (int)_Str->_Size);
     internal static string Text(QString* _Str) => new string(Chars(_Str));
 
     internal static void dzx(QString* _Obj) => *_Obj = default;
@@ -108,36 +110,45 @@ internal unsafe partial class Module1
     internal static bool ccv(Block24d* _Left, Block24d* _Right)
     {
         QString* _L = (QString*)_Left->_Value._Ptr, _R = (QString*)_Right->_Value._Ptr;
-        for (long _Index = 0; _Index < _Left->_Value._Size && _Left->_Value._Size == _Right->_Value._Size; _Index++)
+        if (_Left->_Value._Size != _Right->_Value._Size)
+        {
+            return false;
+        }
+        for (long _Index = 0; _Index < _Left->_Value._Size; _Index++)
         {
             if (!bvw(_L + _Index, _R + _Index))
             {
                 return false;
             }
         }
-        return _Left->_Value._Size == _Right->_Value._Size;
+        return true;
     }
 
+    // Lexicographic: the first unequal pair decides, else the shorter list is less.
     internal static bool ccu(Block24d* _Left, Block24d* _Right)
     {
         QString* _L = (QString*)_Left->_Value._Ptr, _R = (QString*)_Right->_Value._Ptr;
         for (long _Index = 0; _Index < _Left->_Value._Size && _Index < _Right->_Value._Size; _Index++)
         {
-            if (bvu(_L + _Index, _R + _Index) || bvu(_R + _Index, _L + _Index))
+            if (bvu(_L + _Index, _R + _Index))
             {
-                return bvu(_L + _Index, _R + _Index);
+                return true;
+            }
+            if (bvu(_R + _Index, _L + _Index))
+            {
+                return false;
             }
         }
         return _Left->_Value._Size < _Right->_Value._Size;
     }
 
-    internal static QDataStream NewDataStream() => new QDataStream { _Stream = GCHandle.ToIntPtr(GCHandle.Alloc(new System.IO.MemoryStream())) };
-    internal static System.IO.MemoryStream Stream(QDataStream* _Ds) => (System.IO.MemoryStream)GCHandle.FromIntPtr(_Ds->_Stream).Target;
+    internal static QDataStream NewDataStream() => new QDataStream { _Stream = GCHandle.ToIntPtr(GCHandle.Alloc(new MemoryStream())) };
+    internal static MemoryStream Stream(QDataStream* _Ds) => (MemoryStream)GCHandle.FromIntPtr(_Ds->_Stream).Target;
 
     internal static QDataStream* ebs(QDataStream* _Ds, int _Value)
     {
-        System.Span<byte> _Bytes = stackalloc byte[4];
-        System.Buffers.Binary.BinaryPrimitives.WriteInt32BigEndian(_Bytes, _Value);
+        Span<byte> _Bytes = stackalloc byte[4];
+        BinaryPrimitives.WriteInt32BigEndian(_Bytes, _Value);
         Stream(_Ds).Write(_Bytes);
         return _Ds;
     }
@@ -150,9 +161,9 @@ internal unsafe partial class Module1
 
     internal static QDataStream* ebr(QDataStream* _Ds, int* _Value)
     {
-        System.Span<byte> _Bytes = stackalloc byte[4];
+        Span<byte> _Bytes = stackalloc byte[4];
         Stream(_Ds).ReadExactly(_Bytes);
-        *_Value = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(_Bytes);
+        *_Value = BinaryPrimitives.ReadInt32BigEndian(_Bytes);
         return _Ds;
     }
 
@@ -170,7 +181,7 @@ internal unsafe partial class Module1
             return ebs(_Ds, -1);
         }
         ebs(_Ds, (int)_Str->_Size * 2);
-        Stream(_Ds).Write(System.Text.Encoding.BigEndianUnicode.GetBytes(Text(_Str)));
+        Stream(_Ds).Write(Encoding.BigEndianUnicode.GetBytes(Text(_Str)));
         return _Ds;
     }
 
@@ -183,7 +194,7 @@ internal unsafe partial class Module1
         {
             byte[] _Bytes = new byte[_Count];
             Stream(_Ds).ReadExactly(_Bytes);
-            _Read = MakeQString(System.Text.Encoding.BigEndianUnicode.GetString(_Bytes));
+            _Read = MakeQString(Encoding.BigEndianUnicode.GetString(_Bytes));
         }
         dzv(_Str);
         *_Str = _Read;
@@ -217,8 +228,8 @@ internal unsafe partial class Module1
         return _Ds;
     }
 
-    internal static QDebug NewDebug() => new QDebug { _Text = GCHandle.ToIntPtr(GCHandle.Alloc(new System.Text.StringBuilder())) };
-    internal static System.Text.StringBuilder DebugText(QDebug* _Dbg) => (System.Text.StringBuilder)GCHandle.FromIntPtr(_Dbg->_Text).Target;
+    internal static QDebug NewDebug() => new QDebug { _Text = GCHandle.ToIntPtr(GCHandle.Alloc(new StringBuilder())) };
+    internal static StringBuilder DebugText(QDebug* _Dbg) => (StringBuilder)GCHandle.FromIntPtr(_Dbg->_Text).Target;
 
     internal static QDebug* eah(QDebug* _Dbg, bool _Value)
     {
@@ -238,8 +249,8 @@ internal unsafe partial class Module1
         return _Dbg;
     }
 
-    internal static readonly System.Collections.Generic.Dictionary<string, int> _MetaTypeNames = new();
-    internal static readonly System.Collections.Generic.Dictionary<int, int> _MetaTypeIds = new();
+    internal static readonly Dictionary<string, int> _MetaTypeNames = new();
+    internal static readonly Dictionary<int, int> _MetaTypeIds = new();
     internal static QMetaObject* _MessageBoxMetaObject;
 
     internal static int RegisterMetaType(int _Type, QByteArray* _Name)
@@ -274,9 +285,9 @@ internal unsafe partial class Module1
     internal static void eec(QDialog* _Obj) => _Obj->_Base._Visible = false;
 
     // The connections, keyed by sender: each is a signal index and its slot.
-    internal static readonly System.Collections.Generic.Dictionary<nint, System.Collections.Generic.List<(int, System.Action)>> _Connections = new();
+    internal static readonly Dictionary<nint, List<(int, Action)>> _Connections = new();
 
-    internal static void connect(QObject* _Sender, int _Signal, System.Action _Slot)
+    internal static void connect(QObject* _Sender, int _Signal, Action _Slot)
     {
         if (!_Connections.TryGetValue((nint)_Sender, out var _Slots))
         {
@@ -311,7 +322,7 @@ internal unsafe partial class Module1
     // No window: one line, then the default button, else the lowest button set, else none.
     internal static QMessageBox.StandardButton MessageBox(string _Kind, QString* _Title, QString* _Text, Block4j _Buttons, QMessageBox.StandardButton _Default)
     {
-        System.Console.WriteLine($"{_Kind}: {Text(_Title)}: {Text(_Text)}");
+        Console.WriteLine($"{_Kind}: {Text(_Title)}: {Text(_Text)}");
         return _Default != 0 ? _Default : (QMessageBox.StandardButton)(_Buttons._Flags & -_Buttons._Flags);
     }
 
@@ -323,7 +334,7 @@ internal unsafe partial class Module1
     // No window: one line, then the starting path as the answer.
     internal static QString FileDialog(string _Kind, QString* _Caption, QString* _Dir)
     {
-        System.Console.WriteLine($"{_Kind}: {Text(_Caption)}: {Text(_Dir)}");
+        Console.WriteLine($"{_Kind}: {Text(_Caption)}: {Text(_Dir)}");
         QString _Answer;
         dzv(&_Answer, _Dir);
         return _Answer;

@@ -112,17 +112,17 @@ internal unsafe partial class Module1
 
     internal static void* __std_find_trivial_1(void* _First, void* _Last, byte _Val)
     {
-        int _Index = new System.ReadOnlySpan<byte>(_First, (int)((byte*)_Last - (byte*)_First)).IndexOf(_Val);
+        int _Index = new ReadOnlySpan<byte>(_First, (int)((byte*)_Last - (byte*)_First)).IndexOf(_Val);
         return _Index < 0 ? _Last : (byte*)_First + _Index;
     }
 
-    internal static void bvp() => throw new System.InvalidOperationException("string too long");
+    internal static void bvp() => throw new InvalidOperationException("string too long");
 
-    internal static int eam(ulong _Obj, std.memory_order _Order) => System.Threading.Volatile.Read(ref *(int*)_Obj);
-    internal static int eam(std.dr* _Obj, std.memory_order _Order) => System.Threading.Volatile.Read(ref *(int*)_Obj);
-    internal static void ces(std.dr* _Obj, int _Value, std.memory_order _Order) => System.Threading.Volatile.Write(ref *(int*)_Obj, _Value);
+    internal static int eam(ulong _Obj, std.memory_order _Order) => Volatile.Read(ref *(int*)_Obj);
+    internal static int eam(std.dr* _Obj, std.memory_order _Order) => Volatile.Read(ref *(int*)_Obj);
+    internal static void ces(std.dr* _Obj, int _Value, std.memory_order _Order) => Volatile.Write(ref *(int*)_Obj, _Value);
     // Returns the value held before the addition.
-    internal static int eal(std.dq* _Obj, int _Value, std.memory_order _Order) => System.Threading.Interlocked.Add(ref *(int*)_Obj, _Value) - _Value;
+    internal static int eal(std.dq* _Obj, int _Value, std.memory_order _Order) => Interlocked.Add(ref *(int*)_Obj, _Value) - _Value;
 
     internal static void __ExceptionPtrDestroy(void* _Ptr)
     {
