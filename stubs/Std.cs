@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace std
 {
     internal enum memory_order { relaxed, acquire, release, acq_rel, memory_order_relaxed = relaxed }
-    internal unsafe struct exception_ptr { internal nint _Handle; internal nint _Unused; }
+    internal struct exception_ptr { internal nint _Handle; internal nint _Unused; }
     internal unsafe struct cg { internal sbyte* _Ptr; internal long _Size; }
     internal struct ug { internal cg _What; }
     internal unsafe struct mw { internal sbyte* _Pos; }
