@@ -374,7 +374,7 @@ internal unsafe partial class Module1
     internal static void MapRelease(long* _Handle)
     {
         long _D = *_Handle;
-        if (_D != 0 && eal((std.dq*)_D, -1, std.memory_order.acq_rel) == 1)
+        if (_D != 0 && !IsReferenceReleased((std.dp*)_D))
         {
             DestroyTree((long*)_D + 1);
             NativeMemory.Free((void*)_D);
@@ -391,9 +391,9 @@ internal unsafe partial class Module1
 
     internal static void MapDetach(long* _Handle)
     {
-        long* _Old = (long*)*_Handle;
-        if (eam((ulong)_Old, std.memory_order.relaxed) != 1)
+        if (HasOtherReferences((QtPrivate.pc*)_Handle))
         {
+            long* _Old = (long*)*_Handle;
             long* _Copy = (long*)MapBlock(NativeMemory.Alloc(24));
             long* _Head = (long*)_Copy[1], _OldHead = (long*)_Old[1];
             _Head[1] = (long)CopyTree((long*)_OldHead[1], _OldHead, _Head, _Head, MapNodeSize);

@@ -70,11 +70,16 @@ public unsafe class ContainerTests
         Module1.EnsureNfHandle(&a);
         Assert.Equal(block, a._D);
 
+        long* head = (long*)((long*)block)[1], node = Node(head, 3);
+        head[0] = head[1] = head[2] = (long)node;
+        node[7] = 99;
         nf b = a;
         *(int*)block += 1;
         Assert.True(Module1.HasOtherReferencesNs((QtPrivate.ns*)&b));
         Module1.EnsureNfHandle(&b);
         Assert.NotEqual(block, b._D);
+        long* copyHead = (long*)((long*)b._D)[1], copy = (long*)copyHead[1];
+        Assert.True(copy != node && copy[7] == 99 && copy[1] == (long)copyHead && copyHead[0] == (long)copy);
         Assert.Equal(1, *(int*)block);
         Assert.False(Module1.HasOtherReferencesNs((QtPrivate.ns*)&b));
         Module1.DestroyNfHandle(&a);
