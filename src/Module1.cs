@@ -826,7 +826,7 @@ internal partial class Module1
     {
         ulong quotient = __value / 5uL;
         uint count = 0u;
-        if ((uint)__value - (uint)quotient * 5u == 0)
+        if (__value != 0uL && (uint)__value - (uint)quotient * 5u == 0)
         {
             ulong previous;
             do
@@ -861,7 +861,7 @@ internal partial class Module1
                 next = quotient / 5u;
                 quotient = next;
             }
-            while (previous - next * 5u == 0u);
+            while (previous - next * 5u == 0u && count < __p);
         }
 
         return count >= __p;

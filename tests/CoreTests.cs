@@ -100,8 +100,10 @@ public unsafe class CoreTests
         Assert.Equal(17u, Module1.CountDigits64(12345678901234567));
         Assert.Equal(12ul, Module1.DivideByHundredMillion(1234567890));
         Assert.Equal(3u, Module1.CountFactorsOfFive(250));
+        Assert.Equal(0u, Module1.CountFactorsOfFive(0));
         Assert.True(Module1.HasFactorsOfFive(125, 3));
         Assert.False(Module1.HasFactorsOfFive(50, 3));
+        Assert.True(Module1.HasFactorsOfFive(0, 3));
         Assert.Equal(3u, Module1.MultiplyShiftHigh(30, 0x1999999A00000000ul, 32 + 32));
     }
 
