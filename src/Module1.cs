@@ -467,9 +467,9 @@ internal partial class Module1
     {
         ulong refData = (ulong)(*(long*)pointer);
         QtSharedPointer.ExternalRefCountData* data;
-        // IsReferenceReleased decrements as a side effect, so this check also performs the release
-        // and must run exactly once per owned reference.
-        if (refData != 0uL && !IsReferenceReleased((std.dp*)refData))
+        // ReleaseLeavesOtherReferences decrements as a side effect, so this check also performs the
+        // release and must run exactly once per owned reference.
+        if (refData != 0uL && !ReleaseLeavesOtherReferences((std.dp*)refData))
         {
             data = (QtSharedPointer.ExternalRefCountData*)(*(long*)pointer);
             if (data != null)
@@ -485,7 +485,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyStorage(Block24i* storage)
     {
-        if (!IsStorageEmpty(storage))
+        if (!IsNullOrStillReferenced(storage))
         {
             cda((QtPrivate.gm*)storage);
             free((void*)(*(long*)storage));
@@ -534,21 +534,21 @@ internal partial class Module1
     /// meaning the previous count was not 1, and false when this call released the last reference.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsReferenceReleased(std.dp* _q_value)
+    internal static unsafe bool ReleaseLeavesOtherReferences(std.dp* _q_value)
     {
         return eal((std.dq*)_q_value, -1, std.memory_order.acq_rel) != 1;
     }
 
     /// <summary>
-    /// Despite its name, this test decrements the shared count whenever the pointer is non-null. It
+    /// This test decrements the shared count whenever the pointer is non-null. It
     /// returns true for a null header or for a header still held by others, so DestroyStorage frees
     /// the block only on the last release.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsStorageEmpty(Block24i* storage)
+    internal static unsafe bool IsNullOrStillReferenced(Block24i* storage)
     {
         ulong data = (ulong)(*(long*)storage);
-        return data == 0uL || IsReferenceReleased((std.dp*)data);
+        return data == 0uL || ReleaseLeavesOtherReferences((std.dp*)data);
     }
 
     internal static unsafe void NoOpEdBxty(std.ed._Bxty* value)
@@ -650,14 +650,14 @@ internal partial class Module1
     /// count of 0 or less is treated differently by each.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsUniqueOwner(Block24i* storage)
+    internal static unsafe bool NeedsDetach(Block24i* storage)
     {
         ulong data = (ulong)(*(long*)storage);
         return data == 0uL || eam(data, std.memory_order.relaxed) > 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsSoleOwner(Block24i* storage)
+    internal static unsafe bool IsShared(Block24i* storage)
     {
         ulong data = (ulong)(*(long*)storage);
         return data == 0uL || eam(data, std.memory_order.relaxed) != 1;

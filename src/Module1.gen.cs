@@ -413,7 +413,7 @@ internal unsafe partial class Module1
     internal static unsafe void FreeIfNotNull(Block24f* _Obj)
     {
         // dhz runs on the object before its first word is passed to free.
-        if (!IsNullOrUnusedUm(_Obj))
+        if (!IsNullOrStillReferencedUm(_Obj))
         {
             dhz((QtPrivate.uo*)_Obj);
             free(*(long*)_Obj);
@@ -421,7 +421,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe void FreeLaIfNotNull(Block24e* _Obj)
     {
-        if (!IsNullOrUnusedFk((Block24j*)_Obj))
+        if (!IsNullOrStillReferencedFk((Block24j*)_Obj))
         {
             free(*(long*)_Obj);
         }
@@ -483,12 +483,12 @@ internal unsafe partial class Module1
         }
         return (QtPrivate.QSlotObjectBase*)_Tmp;
     }
-    internal static unsafe bool IsNullOrUnusedUm(Block24f* _Obj)
+    internal static unsafe bool IsNullOrStillReferencedUm(Block24f* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        // Returns false only for a nonzero pointer whose IsReferenceReleased check is false. A
-        // null pointer counts as unused, so FreeIfNotNull skips both dhz and free.
-        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
+        // Returns false only for a nonzero pointer whose ReleaseLeavesOtherReferences check is
+        // false. A null pointer returns true, so FreeIfNotNull skips both dhz and free.
+        if (_Data != 0ul && !ReleaseLeavesOtherReferences((std.dp*)_Data))
         {
             return false;
         }
@@ -496,15 +496,15 @@ internal unsafe partial class Module1
     }
     internal static unsafe void FreeFkIfNotNull(Block24j* _Obj)
     {
-        if (!IsNullOrUnusedFk(_Obj))
+        if (!IsNullOrStillReferencedFk(_Obj))
         {
             free(*(long*)_Obj);
         }
     }
-    internal static unsafe bool IsNullOrUnusedFk(Block24j* _Obj)
+    internal static unsafe bool IsNullOrStillReferencedFk(Block24j* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
+        if (_Data != 0ul && !ReleaseLeavesOtherReferences((std.dp*)_Data))
         {
             return false;
         }
@@ -536,7 +536,7 @@ internal unsafe partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe bool IsUnusedUm(Block24f* _Obj)
+    internal static unsafe bool NeedsDetachUm(Block24f* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
         // Returns true for a null pointer or when eam reports more than 1. The value is read with
@@ -547,7 +547,7 @@ internal unsafe partial class Module1
         }
         return true;
     }
-    internal static unsafe bool IsUnusedFk(Block24j* _Obj)
+    internal static unsafe bool NeedsDetachFk(Block24j* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
         if (_Data != 0ul && eam(_Data, std.memory_order.memory_order_relaxed) <= 1)
@@ -632,7 +632,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe void FreeVwIfNotNull(Block24g* _Obj)
     {
-        if (!IsNullOrUnusedVw(_Obj))
+        if (!IsNullOrStillReferencedVw(_Obj))
         {
             dnj((QtPrivate.wi*)_Obj);
             free(*(long*)_Obj);
@@ -666,7 +666,7 @@ internal unsafe partial class Module1
     {
         doi((std.wk*)_Obj, (std.wr*)_Obj);
     }
-    internal static unsafe bool IsUnusedVv(QtPrivate.vv* _Obj)
+    internal static unsafe bool HasOtherReferencesVv(QtPrivate.vv* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
         // Unlike the similar checks, a null pointer gives false here. The result is true only for
@@ -701,10 +701,10 @@ internal unsafe partial class Module1
             doy((QtPrivate.vv*)_Obj, _Tmp);
         }
     }
-    internal static unsafe bool IsNullOrUnusedVw(Block24g* _Obj)
+    internal static unsafe bool IsNullOrStillReferencedVw(Block24g* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
+        if (_Data != 0ul && !ReleaseLeavesOtherReferences((std.dp*)_Data))
         {
             return false;
         }
@@ -907,7 +907,7 @@ internal unsafe partial class Module1
     internal static unsafe bool AlwaysTrueFixedAspect(FixedAspectRatioImageLabel* __unnamed000) => true;
     internal static unsafe void FreeXvIfNotNull(Block24c* _Obj)
     {
-        if (!IsNullOrUnusedXz((Block24h*)_Obj))
+        if (!IsNullOrStillReferencedXz((Block24h*)_Obj))
         {
             free(*((long*)_Obj));
         }
@@ -923,7 +923,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe void FreeXzIfNotNull(Block24h* _Obj)
     {
-        if (!IsNullOrUnusedXz(_Obj))
+        if (!IsNullOrStillReferencedXz(_Obj))
         {
             free(*((long*)(_Obj)));
         }
@@ -932,10 +932,10 @@ internal unsafe partial class Module1
     {
         duj(_Obj);
     }
-    internal static unsafe bool IsNullOrUnusedXz(Block24h* _Obj)
+    internal static unsafe bool IsNullOrStillReferencedXz(Block24h* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
-        if (_Data != 0ul && !IsReferenceReleased((std.dp*)_Data))
+        if (_Data != 0ul && !ReleaseLeavesOtherReferences((std.dp*)_Data))
         {
             return false;
         }
@@ -964,7 +964,7 @@ internal unsafe partial class Module1
             delete(__unnamed000, 24ul);
         }
     }
-    internal static unsafe bool IsUnusedXz(Block24h* _Obj)
+    internal static unsafe bool NeedsDetachXz(Block24h* _Obj)
     {
         ulong _Data = (ulong)(*(long*)_Obj);
         if (_Data != 0ul && eam(_Data, std.memory_order.memory_order_relaxed) <= 1)

@@ -374,7 +374,7 @@ internal unsafe partial class Module1
     internal static void MapRelease(long* _Handle)
     {
         long _D = *_Handle;
-        if (_D != 0 && !IsReferenceReleased((std.dp*)_D))
+        if (_D != 0 && !ReleaseLeavesOtherReferences((std.dp*)_D))
         {
             DestroyTree((long*)_D + 1);
             NativeMemory.Free((void*)_D);

@@ -102,10 +102,10 @@ public unsafe class ValueTests
         Module1.CopyQString(null, &element, list._Ptr);
         Module1.CopyStorage(null, &copy, &list);
         Assert.True(Module1.HasOtherReferences((QtPrivate.pc*)&list));
-        Assert.True(Module1.IsUniqueOwner((Block24i*)&list));
+        Assert.True(Module1.NeedsDetach((Block24i*)&list));
         Module1.DestroyStorageValue((Block24d*)&copy);
         Assert.Equal(1, Ref(list._D));
-        Assert.False(Module1.IsSoleOwner((Block24i*)&list));
+        Assert.False(Module1.IsShared((Block24i*)&list));
         Assert.Equal(2, Ref(element._D));
         Module1.DestroyEkStorage((ek*)&list);
         Assert.Equal(1, Ref(element._D));
@@ -116,7 +116,7 @@ public unsafe class ValueTests
         Module1.AssignLa(&la, &la);
         Assert.Equal(2, Ref(element._D));
         Module1.DestroyLf(&lf);
-        Assert.False(Module1.IsUnusedFk((Block24j*)&la));
+        Assert.False(Module1.NeedsDetachFk((Block24j*)&la));
 
         fw pointer = new fw { _CountBlock = (long)T.New<QtSharedPointer.ExternalRefCountData>() };
         *(int*)pointer._CountBlock = 2;
