@@ -1105,9 +1105,9 @@ internal partial class Module1
         cio(*(long*)handle);
     }
 
-    internal static unsafe void DestroyNrEntry(nr* entry)
+    internal static unsafe void DestroyNrHandle(nr* handle)
     {
-        cnp((QtPrivate.pc*)entry);
+        cnp((QtPrivate.pc*)handle);
     }
 
     internal static unsafe void DestroyOiHandle(std.oi* handle)

@@ -2,7 +2,7 @@
 
 internal unsafe partial class Module1
 {
-    internal static unsafe void ReleaseOrCreateSlot(ng* _Left)
+    internal static unsafe void EnsureNgHandle(ng* _Left)
     {
         // A nonzero first word goes to cqw and the method returns. Only a zero first word leads to
         // building a new object for cqv.
@@ -524,7 +524,7 @@ internal unsafe partial class Module1
         diz(_Val, _Le, _Lf, _Message);
         return _Val;
     }
-    internal static unsafe d.ha* ReturnSameHaAlt(d.ha* _Arg)
+    internal static unsafe d.ha* ReturnSameHa(d.ha* _Arg)
     {
         return _Arg;
     }
@@ -673,7 +673,7 @@ internal unsafe partial class Module1
         // a nonzero pointer whose eam value is not 1.
         return _Data != 0ul && eam(_Data, std.memory_order.memory_order_relaxed) != 1;
     }
-    internal static unsafe void ReleaseVt(vt* _Obj)
+    internal static unsafe void EnsureVtHandle(vt* _Obj)
     {
         if (*(long*)_Obj != 0L)
         {
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
         }
         else
         {
-            // Same allocate, build and free-on-throw pattern as ReleaseOrCreateSlot, with eho as
+            // Same allocate, build and free-on-throw pattern as EnsureNgHandle, with eho as
             // the constructor and doy receiving the result.
             wb* _Allocated = (wb*)@new(24ul);
             bool _CallDtor = false;

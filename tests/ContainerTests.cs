@@ -87,16 +87,16 @@ public unsafe class ContainerTests
         Assert.Equal(0, a._D + b._D);
 
         ng g = default;
-        Module1.ReleaseOrCreateSlot(&g);
+        Module1.EnsureNgHandle(&g);
         Module1.DestroyNgHandle(&g);
         vt v = default;
-        Module1.ReleaseVt(&v);
+        Module1.EnsureVtHandle(&v);
         vt.iterator it = new vt.iterator { _Node = v._D };
         Assert.Equal(v._D + 56, (long)Module1.GetIteratorData(&it));
         Module1.DestroyVt(&v);
         nr r = default;
         Module1.EnsureNrHandle(&r);
-        Module1.DestroyNrEntry(&r);
+        Module1.DestroyNrHandle(&r);
         Assert.Equal(0, g._D + v._D + r._D);
     }
 }
