@@ -5,7 +5,7 @@ internal partial class Module1
 {
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* exceptionPtr)
     {
-        __ExceptionPtrDestroy((void*)exceptionPtr);
+        __ExceptionPtrDestroy(exceptionPtr);
     }
 
     /// <summary>
@@ -474,7 +474,7 @@ internal partial class Module1
             data = (QtSharedPointer.ExternalRefCountData*)(*(long*)pointer);
             if (data != null)
             {
-                delete((void*)data);
+                delete(data);
             }
         }
     }
@@ -488,7 +488,7 @@ internal partial class Module1
         if (!IsNullOrStillReferenced(storage))
         {
             cda((QtPrivate.gm*)storage);
-            free((void*)(*(long*)storage));
+            free(*(long*)storage);
         }
     }
 
@@ -561,7 +561,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetMaxCount(std.cg* allocator)
     {
-        return 9223372036854775807uL;
+        return long.MaxValue;
     }
 
     /// <summary>
@@ -571,9 +571,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* AllocateByteBuffer(std.fh* _Al, ulong* _Capacity)
     {
-        *(long*)_Capacity += 1L;
-        sbyte* result = (sbyte*)AllocateBytes((ulong)(*(long*)_Capacity));
-        *(long*)_Capacity += -1L;
+        *_Capacity += 1;
+        sbyte* result = (sbyte*)AllocateBytes(*_Capacity);
+        *_Capacity -= 1;
         return result;
     }
 
@@ -588,15 +588,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe char* AllocateCharBuffer(std.fi* _Al, ulong* _Capacity)
     {
-        *(long*)_Capacity += 1L;
-        ulong count = (ulong)(*(long*)_Capacity);
-        if (count > 9223372036854775807uL)
+        *_Capacity += 1;
+        ulong count = *_Capacity;
+        if (count > long.MaxValue)
         {
             bvp();
         }
 
         char* result = (char*)AllocateBytes(count * 2uL);
-        *(long*)_Capacity += -1L;
+        *_Capacity -= 1;
         return result;
     }
 
@@ -671,7 +671,7 @@ internal partial class Module1
     {
         if (n != 0L && (nint)first != (nint)d_first && !(first == null) && !(d_first == null))
         {
-            memmove((void*)d_first, (void*)first, (ulong)(n * 24L));
+            memmove(d_first, first, (ulong)(n * 24L));
         }
     }
 
@@ -735,7 +735,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -749,7 +749,7 @@ internal partial class Module1
 
     internal static unsafe std.exception_ptr* AssignExceptionPtr(std.exception_ptr* target, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrAssign((void*)target, (void*)_Rhs);
+        __ExceptionPtrAssign(target, _Rhs);
         return target;
     }
 
@@ -1142,7 +1142,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -1171,7 +1171,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -1200,7 +1200,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -1229,7 +1229,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -1258,7 +1258,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)storage, 24uL);
+                delete(storage, 24uL);
             }
         }
 
@@ -1325,7 +1325,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    delete((void*)storage, 24uL);
+                    delete(storage, 24uL);
                 }
             }
 
@@ -1361,7 +1361,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    delete((void*)storage, 24uL);
+                    delete(storage, 24uL);
                 }
             }
 

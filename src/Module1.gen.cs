@@ -139,7 +139,7 @@ internal unsafe partial class Module1
     {
         // The unchecked cast keeps the bit pattern, so searching for -1 matches the byte 0xFF in
         // the range from _First up to _Last.
-        return (sbyte*)((sbyte*)__std_find_trivial_1((void*)_First, (void*)_Last, unchecked((byte)_Val)));
+        return (sbyte*)__std_find_trivial_1(_First, _Last, unchecked((byte)_Val));
     }
     internal static unsafe d.jp* ReturnSameJp(d.jp* _Arg) => _Arg;
     internal static unsafe d.hp* ReturnSameHp(d.hp* _Arg) => _Arg;
@@ -157,7 +157,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe sbyte* FindByteTrivialAlt(sbyte* _First, sbyte* _Last, sbyte _Val)
     {
-        return (sbyte*)((sbyte*)__std_find_trivial_1((void*)_First, (void*)_Last, unchecked((byte)_Val)));
+        return (sbyte*)__std_find_trivial_1(_First, _Last, unchecked((byte)_Val));
     }
     internal static unsafe std.rw* InitRw(std.rw* _Val, d.bs* _Source)
     {
@@ -796,9 +796,9 @@ internal unsafe partial class Module1
     {
         // Pointer move: the source is zeroed, so afterwards only _Val holds the temporary file
         // pointer.
-        QTemporaryFile* _Y_2 = *((QTemporaryFile**)_Right);
+        QTemporaryFile* _Ptr = *((QTemporaryFile**)_Right);
         *((long*)(_Right)) = default(long);
-        *((QTemporaryFile**)(_Val)) = _Y_2;
+        *((QTemporaryFile**)(_Val)) = _Ptr;
         return _Val;
     }
     internal static unsafe void AssignWjPointerAlt(std.wj** _Obj, std.wj** _Right)
@@ -949,19 +949,19 @@ internal unsafe partial class Module1
     {
         return true;
     }
-    internal static unsafe void DeallocateYd(std.yd* __unnamed000, bool _Dealloc)
+    internal static unsafe void DeallocateYd(std.yd* _Obj, bool _Dealloc)
     {
         // The 24-byte block is deleted only when _Dealloc is true.
         if (_Dealloc)
         {
-            delete(__unnamed000, 24ul);
+            delete(_Obj, 24ul);
         }
     }
-    internal static unsafe void DeallocateYc(std.yc* __unnamed000, bool _Dealloc)
+    internal static unsafe void DeallocateYc(std.yc* _Obj, bool _Dealloc)
     {
         if (_Dealloc)
         {
-            delete(__unnamed000, 24ul);
+            delete(_Obj, 24ul);
         }
     }
     internal static unsafe bool NeedsDetachXz(Block24h* _Obj)
@@ -1028,8 +1028,7 @@ internal unsafe partial class Module1
         // method then returns null.
         if(AppDomainExitContext != default)
         {
-            System.IntPtr ptr = new System.IntPtr(AppDomainExitContext);
-            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr);
+            return System.Runtime.InteropServices.GCHandle.FromIntPtr((nint)AppDomainExitContext);
         }
         return default;
     }
@@ -1047,17 +1046,7 @@ internal unsafe partial class Module1
     [System.Security.SecurityCritical]
     internal static bool HasSyncRoot()
     {
-        int _Tmp;
-        if(dxi() != default)
-        {
-            _Tmp = 1;
-        }
-        else
-        {
-            _Tmp = 0;
-        }
-        // Reduces dxi's result to true when it is non-null.
-        return (byte)(_Tmp) != default;
+        return dxi() != null;
     }
 
     [System.Diagnostics.DebuggerStepThroughAttribute]
