@@ -72,10 +72,10 @@ public unsafe class CoreTests
     [Fact]
     public void CharBufferPastTheSignedRangeIsALengthError()
     {
-        ulong* capacity = T.New<ulong>();
+        ulong* capacity = TestHelpers.New<ulong>();
         *capacity = 7;
         Assert.True(Module1.AllocateCharBuffer(null, capacity) != null);
-        *capacity = 9223372036854775807ul;
+        *capacity = long.MaxValue;
         Assert.Equal("string too long", Assert.Throws<InvalidOperationException>(() => Module1.AllocateCharBuffer(null, capacity)).Message);
     }
 

@@ -43,7 +43,7 @@ public unsafe class LogTests
         std.mw end, start = new std.mw { _Pos = buffer };
         std.na specs;
         Module1.FormatInt(&end, start, -42, &specs, default);
-        Module1.FormatULong(&end, end, 18446744073709551615ul, &specs, default);
+        Module1.FormatULong(&end, end, ulong.MaxValue, &specs, default);
         *end._Pos = 0;
         Assert.Equal("-4218446744073709551615", new string(buffer));
         std._Format_arg_index index = new std._Format_arg_index { _Index = 5 };

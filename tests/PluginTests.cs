@@ -5,8 +5,8 @@ public unsafe class PluginTests
     [Fact]
     public void PluginLifecycleOwnsItsWrapper()
     {
-        InstallerOMOD* installer = T.New<InstallerOMOD>();
-        std.fn wrapper = new std.fn { _Ptr = T.New<OMODFrameworkWrapper>() };
+        InstallerOMOD* installer = TestHelpers.New<InstallerOMOD>();
+        std.fn wrapper = new std.fn { _Ptr = TestHelpers.New<OMODFrameworkWrapper>() };
         OMODFrameworkWrapper* held = wrapper._Ptr;
         Module1.MoveAssignFn(&installer->_Wrapper, &wrapper);
         Assert.True(installer->_Wrapper._Ptr == held && wrapper._Ptr == null);
@@ -26,7 +26,7 @@ public unsafe class PluginTests
 
     static string Box(int id, int buttons, int defaultButton, out int answer, out int result)
     {
-        MessageBoxHelper* helper = T.New<MessageBoxHelper>();
+        MessageBoxHelper* helper = TestHelpers.New<MessageBoxHelper>();
         QMessageBox.StandardButton chosen = (QMessageBox.StandardButton)(-1);
         QMessageBox.StandardButton* chosenOut = &chosen;
         QWidget* parent = null;
@@ -34,7 +34,7 @@ public unsafe class PluginTests
         Block4j set = new Block4j { _Flags = buttons };
         void** args = stackalloc void*[] { null, &chosenOut, &parent, &title, &text, &set, &defaultButton };
         int shifted = 0;
-        string output = T.Output(() => shifted = Module1.InvokeMessageBoxMetacall(helper, QMetaObject.Call.InvokeMetaMethod, id, args));
+        string output = TestHelpers.Output(() => shifted = Module1.InvokeMessageBoxMetacall(helper, QMetaObject.Call.InvokeMetaMethod, id, args));
         answer = (int)chosen;
         result = shifted;
         return output;
@@ -57,7 +57,7 @@ public unsafe class PluginTests
         Assert.Equal(2, shifted);
         Assert.Equal(-1, answer);
 
-        MessageBoxHelper* helper = T.New<MessageBoxHelper>();
+        MessageBoxHelper* helper = TestHelpers.New<MessageBoxHelper>();
         int called = 0;
         Module1.connect((QObject*)helper, 0, () => called++);
         Module1.DestructMessageBoxHelper(null, helper);
@@ -71,11 +71,11 @@ public unsafe class PluginTests
     [Fact]
     public void FileDialogsKeepTheStartingPath()
     {
-        ScriptFunctionsHelper* helper = T.New<ScriptFunctionsHelper>();
+        ScriptFunctionsHelper* helper = TestHelpers.New<ScriptFunctionsHelper>();
         QWidget* parent = null;
         QString path = Module1.MakeQString("Data"), title = Module1.MakeQString("Pick");
         void** args = stackalloc void*[] { null, &parent, &path, &title };
-        string output = T.Output(() => Module1.InvokeScriptFunctionsMetacall(helper, QMetaObject.Call.InvokeMetaMethod, 1, args));
+        string output = TestHelpers.Output(() => Module1.InvokeScriptFunctionsMetacall(helper, QMetaObject.Call.InvokeMetaMethod, 1, args));
         Assert.Equal("save: Pick: Data\n", output);
         Assert.Equal(-8, Module1.InvokeScriptFunctionsMetacall(helper, QMetaObject.Call.InvokeMetaMethod, 0, args));
         Assert.Equal("Data", Module1.Text(&helper->_Answer));
@@ -118,9 +118,9 @@ public unsafe class PluginTests
         Assert.True(radio._Base._Base._LayoutRequested);
         Module1.DestructCheckBoxWordWrap(null, &checkBox);
         Module1.DestructRadioButtonWordWrap(null, &radio);
-        Module1.dwc(T.New<CheckBoxWordWrap>(), 1);
+        Module1.dwc(TestHelpers.New<CheckBoxWordWrap>(), 1);
 
-        ClickableLabel* label = T.New<ClickableLabel>();
+        ClickableLabel* label = TestHelpers.New<ClickableLabel>();
         int clicks = 0;
         Module1.connect((QObject*)label, 0, () => clicks++);
         Module1.HandleClickableLabelMouse(label, null);

@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 // Tests share the console and the module's statics, so they run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-internal static unsafe class T
+internal static unsafe class TestHelpers
 {
-    internal static T0* New<T0>() where T0 : unmanaged => (T0*)NativeMemory.AllocZeroed((nuint)Math.Max(sizeof(T0), 1));
+    internal static TValue* New<TValue>() where TValue : unmanaged => (TValue*)NativeMemory.AllocZeroed((nuint)Math.Max(sizeof(TValue), 1));
 
     internal static string Output(Action action)
     {

@@ -118,7 +118,7 @@ public unsafe class ValueTests
         Module1.DestroyLf(&lf);
         Assert.False(Module1.NeedsDetachFk((Block24j*)&la));
 
-        fw pointer = new fw { _CountBlock = (long)T.New<QtSharedPointer.ExternalRefCountData>() };
+        fw pointer = new fw { _CountBlock = (long)TestHelpers.New<QtSharedPointer.ExternalRefCountData>() };
         *(int*)pointer._CountBlock = 2;
         Module1.ReleaseSharedCount(&pointer);
         Assert.Equal(1, Ref(pointer._CountBlock));
