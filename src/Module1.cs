@@ -27,7 +27,7 @@ internal partial class Module1
     internal static unsafe void DestructMessageBoxHelper(QtPrivate.QMetaTypeInterface* metaType, void* addr)
     {
         MessageBoxHelper* helper = (MessageBoxHelper*)addr;
-        cfq(helper);
+        DestroyMessageBoxHelper(helper);
     }
 
     internal static void ClearPendingState()
@@ -96,7 +96,7 @@ internal partial class Module1
             // belong to a subclass.
             if (id < 16)
             {
-                bwp((QObject*)helper, QMetaObject.Call.InvokeMetaMethod, id, args);
+                InvokeMessageBoxStaticMetacall((QObject*)helper, QMetaObject.Call.InvokeMetaMethod, id, args);
             }
 
             // Subtracting the local method count always happens, even after a local dispatch, so
@@ -109,7 +109,7 @@ internal partial class Module1
         {
             if (id < 16)
             {
-                bwp((QObject*)helper, QMetaObject.Call.RegisterMethodArgumentMetaType, id, args);
+                InvokeMessageBoxStaticMetacall((QObject*)helper, QMetaObject.Call.RegisterMethodArgumentMetaType, id, args);
             }
 
             id -= 16;
@@ -126,7 +126,7 @@ internal partial class Module1
     internal static unsafe void DestructScriptFunctionsHelper(QtPrivate.QMetaTypeInterface* metaType, void* addr)
     {
         ScriptFunctionsHelper* helper = (ScriptFunctionsHelper*)addr;
-        dgp(helper);
+        DestroyScriptFunctionsHelper(helper);
     }
 
     internal static unsafe void CopyStorage(QtPrivate.QMetaTypeInterface* metaType, void* addr, void* other)
@@ -165,7 +165,7 @@ internal partial class Module1
         {
             if (id < 8)
             {
-                bxw((QObject*)helper, QMetaObject.Call.InvokeMetaMethod, id, args);
+                InvokeScriptFunctionsStaticMetacall((QObject*)helper, QMetaObject.Call.InvokeMetaMethod, id, args);
             }
 
             id -= 8;
@@ -175,7 +175,7 @@ internal partial class Module1
         {
             if (id < 8)
             {
-                bxw((QObject*)helper, QMetaObject.Call.RegisterMethodArgumentMetaType, id, args);
+                InvokeScriptFunctionsStaticMetacall((QObject*)helper, QMetaObject.Call.RegisterMethodArgumentMetaType, id, args);
             }
 
             id -= 8;
@@ -192,7 +192,7 @@ internal partial class Module1
     internal static unsafe void DestructInstallerOmod(QtPrivate.QMetaTypeInterface* metaType, void* addr)
     {
         InstallerOMOD* installer = (InstallerOMOD*)addr;
-        dks(installer);
+        DestroyInstallerOmod(installer);
     }
 
     internal static unsafe void NoOpQObjectMetacall(QObject* obj, QMetaObject.Call call, int id, void** args)
@@ -227,8 +227,8 @@ internal partial class Module1
                     if (id == 0)
                     {
                         QPixmap* pixmap = (QPixmap*)value;
-                        int pixmapRatioMax = dtj((FixedAspectRatioImageLabel*)obj);
-                        ebd(pixmap, pixmapRatioMax);
+                        int pixmapRatioMax = GetPixmapRatioMax((FixedAspectRatioImageLabel*)obj);
+                        StorePropertyValue(pixmap, pixmapRatioMax);
                         return;
                     }
 
@@ -240,7 +240,7 @@ internal partial class Module1
                     int newMax = *(int*)*args;
                     if (id == 0)
                     {
-                        dti((FixedAspectRatioImageLabel*)obj, newMax);
+                        SetPixmapRatioMax((FixedAspectRatioImageLabel*)obj, newMax);
                         return;
                     }
 
@@ -284,13 +284,13 @@ internal partial class Module1
     internal static unsafe void DestructCheckBoxWordWrap(QtPrivate.QMetaTypeInterface* metaType, void* addr)
     {
         CheckBoxWordWrap* checkBox = (CheckBoxWordWrap*)addr;
-        dwc(checkBox, 0L);
+        DestroyCheckBoxWordWrap(checkBox, 0L);
     }
 
     internal static unsafe void DestructRadioButtonWordWrap(QtPrivate.QMetaTypeInterface* metaType, void* addr)
     {
         RadioButtonWordWrap* radioButton = (RadioButtonWordWrap*)addr;
-        dwn(radioButton, 0L);
+        DestroyRadioButtonWordWrap(radioButton, 0L);
     }
 
     internal static unsafe void WritePixmap(QtPrivate.QMetaTypeInterface* metaType, QDataStream* ds, void* value)

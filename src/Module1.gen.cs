@@ -320,15 +320,15 @@ internal unsafe partial class Module1
     }
     internal static unsafe void ResetProgress(CodeProgressHelper* _Obj)
     {
-        bxn(_Obj);
+        ResetProgressValue(_Obj);
     }
     internal static unsafe void SetProgressPercentage(CodeProgressHelper* _Obj, int percentage)
     {
-        bxo(_Obj, percentage);
+        SetProgressValue(_Obj, percentage);
     }
     internal static unsafe void CompleteProgress(CodeProgressHelper* _Obj)
     {
-        bxp(_Obj);
+        CompleteProgressValue(_Obj);
     }
     /// <summary>
     /// Same shape as the other slot builders: 24 bytes are allocated and built by efn, and freed
@@ -385,11 +385,11 @@ internal unsafe partial class Module1
     }
     internal static unsafe void ShowOpenDialog(ScriptFunctionsHelper* _Obj, QWidget* parentWidget, QString* path, QString* title)
     {
-        byc(_Obj, parentWidget, path, title);
+        AskOpenFileName(_Obj, parentWidget, path, title);
     }
     internal static unsafe void ShowSaveDialog(ScriptFunctionsHelper* _Obj, QWidget* parentWidget, QString* path, QString* title)
     {
-        byd(_Obj, parentWidget, path, title);
+        AskSaveFileName(_Obj, parentWidget, path, title);
     }
     internal static unsafe void CloseRtfPopup(RtfPopup* _Obj)
     {
@@ -770,7 +770,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe void AssignMapping(Mapping* _Obj, Mapping* _Right)
     {
-        dqm(_Obj, _Right);
+        CopyMappingStrings(_Obj, _Right);
     }
     internal static unsafe ulong MaxSizeFm(std.fm* __unnamed000) => 288230376151711743ul;
     internal static unsafe ulong MaxSizeVs(std.vs* __unnamed000) => 329406144173384850ul;
@@ -1017,8 +1017,8 @@ internal unsafe partial class Module1
     }
     internal static unsafe void HandleClickableLabelMouse(ClickableLabel* _Obj, QMouseEvent* @event)
     {
-        // The mouse event is not inspected. Any event routed here triggers caa.
-        caa(_Obj);
+        // The mouse event is not inspected. Any event routed here triggers EmitLabelClicked.
+        EmitLabelClicked(_Obj);
     }
     [System.Diagnostics.DebuggerStepThroughAttribute]
     [System.Security.SecurityCriticalAttribute]

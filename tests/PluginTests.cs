@@ -118,7 +118,7 @@ public unsafe class PluginTests
         Assert.True(radio._Base._Base._LayoutRequested);
         Module1.DestructCheckBoxWordWrap(null, &checkBox);
         Module1.DestructRadioButtonWordWrap(null, &radio);
-        Module1.dwc(TestHelpers.New<CheckBoxWordWrap>(), 1);
+        Module1.DestroyCheckBoxWordWrap(TestHelpers.New<CheckBoxWordWrap>(), 1);
 
         ClickableLabel* label = TestHelpers.New<ClickableLabel>();
         int clicks = 0;
