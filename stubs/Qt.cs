@@ -40,19 +40,18 @@ namespace QtSharedPointer { internal struct ExternalRefCountData { internal int 
 
 internal unsafe partial class Module1
 {
-    // A header {ref 1, flags 0, alloc} with room for _Count elements after it.
-    internal static long NewData(long _Count, int _ElementSize)
+    // A value of _Count elements after a new header {ref 1, flags 0, alloc}.
+    internal static QString NewData(long _Count, int _ElementSize)
     {
         int* _Header = (int*)NativeMemory.AllocZeroed((nuint)(16 + _Count * _ElementSize + 2));
         _Header[0] = 1;
         *(long*)(_Header + 2) = _Count;
-        return (long)_Header;
+        return new QString { _D = (long)_Header, _Ptr = (char*)(_Header + 4), _Size = _Count };
     }
 
     internal static QString MakeQString(string _Text)
     {
-        QString _Str = new QString { _D = NewData(_Text.Length, 2), _Size = _Text.Length };
-        _Str._Ptr = (char*)(_Str._D + 16);
+        QString _Str = NewData(_Text.Length, 2);
         _Text.CopyTo(new Span<char>(_Str._Ptr, _Text.Length));
         return _Str;
     }
@@ -219,8 +218,7 @@ internal unsafe partial class Module1
         int _Count;
         ebr(_Ds, &_Count);
         DestroyStorage((Block24i*)_List);
-        _List->_Value = new QString { _D = NewData(_Count, 24), _Size = _Count };
-        _List->_Value._Ptr = (char*)(_List->_Value._D + 16);
+        _List->_Value = NewData(_Count, 24);
         for (int _Index = 0; _Index < _Count; _Index++)
         {
             ebl(_Ds, (QString*)_List->_Value._Ptr + _Index);

@@ -4,8 +4,7 @@ public unsafe class ValueTests
 {
     static QString List(params string[] items)
     {
-        QString list = new QString { _D = Module1.NewData(items.Length, 24), _Size = items.Length };
-        list._Ptr = (char*)(list._D + 16);
+        QString list = Module1.NewData(items.Length, 24);
         for (int i = 0; i < items.Length; i++)
         {
             ((QString*)list._Ptr)[i] = Module1.MakeQString(items[i]);
