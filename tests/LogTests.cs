@@ -5,21 +5,20 @@ public unsafe class LogTests
     [Fact]
     public void MessagesAreFormattedAndWrittenAtTheirLevels()
     {
-        QString mod = Module1.MakeQString("Better Cities"), path = Module1.MakeQString("Data/x.esp");
-        int count = 3;
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        fixed (byte* two = "copy {} to {}\0"u8, details = "{}: {} ({}) in {}\0"u8, name = "install\0"u8)
+        string output = TestHelpers.Output(() =>
         {
-            std.cg script = new std.cg { _Ptr = (sbyte*)name, _Size = 7 };
-            Console.SetOut(output);
-            Module1.LogMessageWithTwoTexts((d.cq*)two, &mod, &path);
-            Module1.LogWarningWithDetails((d.cu*)details, &script, &mod, &count, &path);
-            Module1.LogCriticalMessage((d.cq*)name);
-            Module1.LogFatalMessage((d.jr*)name);
-            Console.SetOut(console);
-        }
-        Assert.Equal("debug: copy Better Cities to Data/x.esp\nwarning: install: Better Cities (3) in Data/x.esp\nerror: install\nerror: install\n", output.ToString());
+            QString mod = Module1.MakeQString("Better Cities"), path = Module1.MakeQString("Data/x.esp");
+            int count = 3;
+            fixed (byte* two = "copy {} to {}\0"u8, details = "{}: {} ({}) in {}\0"u8, name = "install\0"u8)
+            {
+                std.cg script = new std.cg { _Ptr = (sbyte*)name, _Size = 7 };
+                Module1.LogMessageWithTwoTexts((d.cq*)two, &mod, &path);
+                Module1.LogWarningWithDetails((d.cu*)details, &script, &mod, &count, &path);
+                Module1.LogCriticalMessage((d.cq*)name);
+                Module1.LogFatalMessage((d.jr*)name);
+            }
+        });
+        Assert.Equal("debug: copy Better Cities to Data/x.esp\nwarning: install: Better Cities (3) in Data/x.esp\nerror: install\nerror: install\n", output);
     }
 
     [Fact]
